@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class BlackGrassGenerator : MonoBehaviour {
+
+    public ObjectPooler blackPool;
+
+	/// <summary>
+	/// Position is set before activation, so the pooled object never shows at its old spot.
+	/// </summary>
+	public void SpawnBlack (Vector3 startPoisition) {
+        GameObject cloud = blackPool.GetPooledObject();
+        cloud.transform.position = startPoisition;
+        cloud.SetActive(true);
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class BlackIslandGenerator : MonoBehaviour {
+
+	public ObjectPooler blackIsland;
+	
+	/// <summary>
+	/// Position is set before activation, so the pooled object never shows at its old spot.
+	/// </summary>
+	public void SpawnBlackIsland (Vector3 startPoisition) {
+        GameObject cloud = blackIsland.GetPooledObject();
+        cloud.transform.position = startPoisition;
+        cloud.SetActive(true);
+	}
+}

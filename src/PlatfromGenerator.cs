@@ -41,6 +41,7 @@ public class PlatfromGenerator : MonoBehaviour {
             newPlatform.transform.position = transform.position;
             newPlatform.transform.rotation = transform.rotation;
             newPlatform.SetActive(true);
+            makeClouds(transform.position, platformWidth);
 
             //spawn either that or the green island
             if (Random.Range(0f, 100f) < deadlyGrassChance)

@@ -41,7 +41,8 @@ public class GameManager : MonoBehaviour
         player.jumpBtn = false;
         player.jumpBtnDown = false;
         player.moveSpeed = player.moveSpeedOriginal;
-        player.speedMilestoneCount = player.speedIncreaseMilestoneOriginal;
+        player.speedMilestoneCount = player.milestoneCountOriginal;
+        player.speedIncreaseMilestone = player.speedIncreaseMilestoneOriginal;
         platformGenerator.position = platformStartPoint;
         player.isDead = false;
         // Pause sets timeScale to 0, so the game stays frozen until this resets it.

@@ -25,9 +25,9 @@ public static class Program
                 case "tap": onScreen = Engine.Frame(argument, argument); break;
                 case "press": onScreen = Engine.Frame(down: argument); break;
                 case "release": onScreen = Engine.Frame(up: argument); break;
-                case "key": Engine.Frame(key: Enum.Parse<KeyCode>(argument)); break;
-                case "wait":
-                    for (int i = 0; i < int.Parse(argument) && !Engine.quit; i++)
+                case "key" when Enum.TryParse(argument, out KeyCode key): Engine.Frame(key: key); break;
+                case "wait" when int.TryParse(argument, out int frames):
+                    for (int i = 0; i < frames && !Engine.quit; i++)
                     {
                         Engine.Frame();
                     }

@@ -233,7 +233,7 @@ public class RunningTests
     public void MenuGoesToTheMainMenuWithTimeRunning()
     {
         FlatRun();
-        Tap("PauseButton");
+        Die();
         Tap("Menu");
         Engine.Frame();
         Assert.Equal("MainMenu", Engine.scene);
@@ -263,8 +263,8 @@ public class RunningTests
         Assert.False(Active("PauseDeathScreen"));
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(0f, player.transform.position.x, 0.2);
-        Assert.Equal(0f, Find<PlatfromGenerator>().transform.position.x);
-        Assert.All(Object.FindObjectsOfType<PlatformDestroyer>(), d => Assert.True(d.transform.position.x < 15));
+        Assert.Equal(-4f, Find<PlatfromGenerator>().transform.position.x);
+        Assert.Empty(Object.FindObjectsOfType<PlatformDestroyer>());
         Assert.True(Find<ScoreManager>().scoreCount < 0.1f);
         Wait(5);
         Assert.Equal(6 * 1.2f, player.moveSpeed, 3);

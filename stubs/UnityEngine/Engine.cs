@@ -60,8 +60,8 @@ namespace UnityEngine
 
         /// <summary>
         /// One frame: Start for each newly active behaviour, then the mouse going down and up on the
-        /// named objects (a UI button clicks on up), then Update, then physics. Returns false when
-        /// a named object is not on screen.
+        /// named object, then Update, then a UI button's click on up, then physics. Returns false
+        /// when the named object is not on screen.
         /// </summary>
         public static bool Frame(string down = null, string up = null, KeyCode key = KeyCode.None)
         {
@@ -82,11 +82,8 @@ namespace UnityEngine
             {
                 target?.SendMessage("OnMouseDown");
             }
-            if (up != null && target?.GetComponent<Button>() is Button button)
-            {
-                button.onClick.Invoke();
-            }
-            else if (up != null)
+            Button button = up == null ? null : target?.GetComponent<Button>();
+            if (up != null && button == null)
             {
                 target?.SendMessage("OnMouseUp");
             }
@@ -98,6 +95,8 @@ namespace UnityEngine
                     Call(behaviour, "Update");
                 }
             }
+            // Unity's UI takes a click in its event system's own Update: here, after the others.
+            button?.onClick.Invoke();
             Physics2D.Step();
             Engine.key = KeyCode.None;
             return target != null || name == null;

@@ -50,7 +50,7 @@ public static class Program
     private static void Show()
     {
         Console.WriteLine("scene " + Engine.scene);
-        foreach (GameObject shown in Engine.objects.Where(o => o.activeInHierarchy))
+        foreach (GameObject shown in Engine.Active())
         {
             Vector3 p = shown.transform.position;
             string text = shown.GetComponent<Text>() is Text t ? " \"" + t.text + "\"" : "";

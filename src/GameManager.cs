@@ -56,7 +56,7 @@ public class GameManager : MonoBehaviour
         // The player is marked dead and time frozen before the reset.
         player.isDead = true;
         Time.timeScale = 0;
-        yield return new WaitForSeconds(2f);
+        yield return new WaitForSecondsRealtime(2f);
         objectList = FindObjectsOfType<PlatformDestroyer>();
         for (int i = 0; i < objectList.Length; i++)
         {

@@ -43,7 +43,12 @@ public class MenuButtonController : MonoBehaviour {
             if(button == 3)
             {
                 admob = FindObjectOfType<AdMobController>();
-                // A new banner is requested on each pause. PauseDeathScreen reads bv to hide it.
+                // A new banner is requested on each pause and the last one destroyed.
+                // PauseDeathScreen reads bv to hide it.
+                if (bv != null)
+                {
+                    bv.Destroy();
+                }
                 bv = admob.RequestBanner();
                 PauseBtn pauseBtn = FindObjectOfType<PauseBtn>();
                 pauseBtn.pds.gameObject.SetActive(true);

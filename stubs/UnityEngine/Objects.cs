@@ -126,9 +126,9 @@ namespace UnityEngine
         public void Play() => isPlaying = true;
     }
 
-    public class WaitForSeconds
+    public class WaitForSecondsRealtime
     {
-        public WaitForSeconds(float seconds)
+        public WaitForSecondsRealtime(float seconds)
         {
         }
     }

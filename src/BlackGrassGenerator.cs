@@ -7,9 +7,9 @@ public class BlackGrassGenerator : MonoBehaviour {
 	/// <summary>
 	/// Position is set before activation, so the pooled object never shows at its old spot.
 	/// </summary>
-	public void SpawnBlack (Vector3 startPoisition) {
+	public void SpawnBlack (Vector3 startPosition) {
         GameObject cloud = blackPool.GetPooledObject();
-        cloud.transform.position = startPoisition;
+        cloud.transform.position = startPosition;
         cloud.SetActive(true);
 	}
 }

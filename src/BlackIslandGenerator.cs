@@ -7,9 +7,9 @@ public class BlackIslandGenerator : MonoBehaviour {
 	/// <summary>
 	/// Position is set before activation, so the pooled object never shows at its old spot.
 	/// </summary>
-	public void SpawnBlackIsland (Vector3 startPoisition) {
+	public void SpawnBlackIsland (Vector3 startPosition) {
         GameObject cloud = blackIsland.GetPooledObject();
-        cloud.transform.position = startPoisition;
+        cloud.transform.position = startPosition;
         cloud.SetActive(true);
 	}
 }

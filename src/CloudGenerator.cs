@@ -7,9 +7,9 @@ public class CloudGenerator : MonoBehaviour {
 	/// <summary>
 	/// Position is set before activation, so the pooled cloud never shows at its old spot.
 	/// </summary>
-	public void SpawnCloud (Vector3 startPoisition) {
+	public void SpawnCloud (Vector3 startPosition) {
         GameObject cloud = cloudPool.GetPooledObject();
-        cloud.transform.position = startPoisition;
+        cloud.transform.position = startPosition;
         cloud.SetActive(true);
 	}
 }

@@ -4,9 +4,9 @@ public class GreenIslandGenerator : MonoBehaviour {
 
 	public ObjectPooler greenIsland;
 
-	public void SpawnGreenIsland (Vector3 startPoisition) {
+	public void SpawnGreenIsland (Vector3 startPosition) {
         GameObject cloud = greenIsland.GetPooledObject();
-        cloud.transform.position = startPoisition;
+        cloud.transform.position = startPosition;
         cloud.SetActive(true);
 	}
 }

@@ -8,8 +8,8 @@ public class BlackGrassGenerator : MonoBehaviour {
 	/// Position is set before activation, so the pooled object never shows at its old spot.
 	/// </summary>
 	public void SpawnBlack (Vector3 startPosition) {
-        GameObject cloud = blackPool.GetPooledObject();
-        cloud.transform.position = startPosition;
-        cloud.SetActive(true);
+        GameObject blackGrass = blackPool.GetPooledObject();
+        blackGrass.transform.position = startPosition;
+        blackGrass.SetActive(true);
 	}
 }

@@ -8,8 +8,8 @@ public class BlackIslandGenerator : MonoBehaviour {
 	/// Position is set before activation, so the pooled object never shows at its old spot.
 	/// </summary>
 	public void SpawnBlackIsland (Vector3 startPosition) {
-        GameObject cloud = blackIsland.GetPooledObject();
-        cloud.transform.position = startPosition;
-        cloud.SetActive(true);
+        GameObject island = blackIsland.GetPooledObject();
+        island.transform.position = startPosition;
+        island.SetActive(true);
 	}
 }

@@ -5,8 +5,8 @@ public class GreenIslandGenerator : MonoBehaviour {
 	public ObjectPooler greenIsland;
 
 	public void SpawnGreenIsland (Vector3 startPosition) {
-        GameObject cloud = greenIsland.GetPooledObject();
-        cloud.transform.position = startPosition;
-        cloud.SetActive(true);
+        GameObject island = greenIsland.GetPooledObject();
+        island.transform.position = startPosition;
+        island.SetActive(true);
 	}
 }

@@ -14,10 +14,6 @@ public class PlatfromGenerator : MonoBehaviour {
     BlackIslandGenerator big;
     CoinGenerator cg;
 
-    public PlatfromGenerator()
-	{
-	}
-	
 	// Use this for initialization
 	void Start () {
         // BoxCollider2D size is in local units, so the object's scale is not included.
